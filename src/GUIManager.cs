@@ -105,15 +105,14 @@ public class GUIManager : MonoBehaviour
         SurvivalBtn.transform.localScale -= new Vector3(0.5f, 0.5f, 0.5f);
     }
     /// <summary>
-    /// Sets the unlocked count from the mission just played and saves it. The game-over coin label
+    /// Raises the unlocked count from the mission just played and saves it. The game-over coin label
     /// is filled in, the complete state is set, and an ad is queued for 2 seconds later.
     /// </summary>
     public void MissionComplete()
     {
         Debug.Log("MissionCompletrerer");
         // The unlocked count becomes missionnum - 2. Finishing scene 4 (Mission 1) gives 2, and
-        // scene 14 (Mission 11) gives 12. The value is assigned, not compared with what was saved
-        // before.
+        // scene 14 (Mission 11) gives 12. A higher count saved before is kept.
         if (missionnum == 4)
         {
             LevelManager.Instance.unlockedlevels = 2;
@@ -161,6 +160,7 @@ public class GUIManager : MonoBehaviour
         {
             Debug.Log("DoNothing");
         }
+        LevelManager.Instance.unlockedlevels = Mathf.Max(LevelManager.Instance.unlockedlevels, PlayerPrefs.GetInt("Unlocked", 1));
         PlayerPrefs.SetInt("Unlocked",LevelManager.Instance.unlockedlevels);
         GameOvercoins.text = "" + coinss;
         GameManager.Instance.mainstate = GameManager.MainStates.MISSIONCOMPLETE;
@@ -1094,9 +1094,8 @@ public class GUIManager : MonoBehaviour
         else if (GameManager.Instance.mainstate == GameManager.MainStates.MISSION && missionObj.activeSelf == false)
         {
             Debug.Log("ABCDEFGH");
-            // Opening the mission screen always selects map 1 again. A map 2 choice has to be made
-            // again after this.
-            PlayerPrefs.SetInt("CurrentMap",1);
+            // Opening the mission screen selects the map that it shows.
+            PlayerPrefs.SetInt("CurrentMap",map2.activeSelf ? 2 : 1);
             Missioncoins.text = "" + PlayerPrefs.GetInt("Totalcoins");
             gameHUDObj.SetActive(false);
             mainMenuObj.SetActive(false);

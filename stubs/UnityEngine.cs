@@ -141,6 +141,14 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
+    public static class Mathf
+    {
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
+    }
+
     public static class Screen
     {
         public static int sleepTimeout;

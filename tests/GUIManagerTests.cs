@@ -271,7 +271,7 @@ public class GUIManagerTests
         Run("onNextMap", "OnStartMission");
         Assert.Same(menu, Gui);
         PlayerPrefs.SetInt("MapLocked", 1);
-        Run("OnStartMission");
+        Run("BackTOMenu", "OnPlay", "OnSurvival", "OnStartMission");
         Assert.Equal(3, Application.loadedLevel);
     }
 
@@ -364,14 +364,14 @@ public class GUIManagerTests
     }
 
     [Fact]
-    public void MissionCompleteAssignsTheCountOfItsSceneAndScene15KeepsTheSavedOne()
+    public void MissionCompleteRaisesTheUnlockedCountAndNeverLowersIt()
     {
         for (int scene = 4; scene <= 15; scene++)
         {
             PlayerPrefs.SetInt("Unlocked", 7);
             Load(scene);
             Run("MissionComplete");
-            Assert.Equal(scene == 15 ? 7 : scene - 2, PlayerPrefs.GetInt("Unlocked"));
+            Assert.Equal(scene == 15 ? 7 : Math.Max(7, scene - 2), PlayerPrefs.GetInt("Unlocked"));
         }
     }
 
