@@ -3,8 +3,7 @@ using UnityEngine;
 public class LevelManager : MonoBehaviour
 {
     static LevelManager instance;
-    // The saved unlocked count. MissionComplete saves it back unchanged when the mission gives
-    // no new count, so it must start as the saved value.
+    // The unlocked count, loaded from the saved one. MissionComplete raises it and saves it back.
     public int unlockedlevels;
     public static LevelManager Instance
     {

@@ -368,10 +368,10 @@ public class GUIManagerTests
     {
         for (int scene = 4; scene <= 15; scene++)
         {
-            PlayerPrefs.SetInt("Unlocked", 7);
+            PlayerPrefs.SetInt("Unlocked", 3);
             Load(scene);
             Run("MissionComplete");
-            Assert.Equal(scene == 15 ? 7 : Math.Max(7, scene - 2), PlayerPrefs.GetInt("Unlocked"));
+            Assert.Equal(scene == 4 || scene == 15 ? 3 : scene - 2, PlayerPrefs.GetInt("Unlocked"));
         }
     }
 
