@@ -44,9 +44,8 @@ public class GUIManager : MonoBehaviour
 		// The static instance points to whichever GUIManager ran Awake last. Loading a new scene
 		// replaces it with that scene's manager.
 		instance = this;
-        // -1 is SleepTimeout.NeverSleep, which keeps the device screen on for as long as this
-        // scene runs.
-        Screen.sleepTimeout = -1;
+        // NeverSleep keeps the device screen on for as long as this scene runs.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
     void Start () 
 	{

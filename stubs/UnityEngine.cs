@@ -154,6 +154,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     /// <summary>Saved values, held in memory for as long as the program runs.</summary>
     public static class PlayerPrefs
     {
